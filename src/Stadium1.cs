@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Stadium1 : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		// Only tournament 13 replaces this texture; all others keep the default.
+		if (Tour.tour == 13)
+		{
+			renderer.material.mainTexture = (Texture)Resources.Load("seats");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
