@@ -33,6 +33,8 @@ public class Charge0m : MonoBehaviour
 
 	public static int anim0;
 	public static bool stopanimation;
+	public static bool charged;
+	public static int rotazion;
 	
 	
 	/// <summary>

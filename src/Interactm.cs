@@ -93,7 +93,7 @@ public class Interactm : MonoBehaviour {
         // The collider and controls stay off for three seconds before they are released.
         yield return new WaitForSeconds(3.0F);
         GameObject.FindWithTag("Player0m(Clone)").collider.enabled = true;
-        Joystick0m.pressed = false;
+        Joystick0pm.pressed = false;
         Joystick0p.pressed = false;
         Joystick0pPk.pressed = false;
         Charge0m.stopanimation = false;

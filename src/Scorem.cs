@@ -37,24 +37,24 @@ public class Scorem : MonoBehaviour
 	public virtual void Update()
 	{
 		var OK = true;
-		// The winner screen for a side appears once Winnerm11.w is true with one set won, or
-		// Winnerm13.w is true with two.
-		if (Winnerm11.w == OK && setn1 == 1)
+		// The winner screen for a side appears once B1.ii is true with one set won, or
+		// B3.ij is true with two.
+		if (B1.ii == OK && setn1 == 1)
 		{
 			GameObject.Find("Scoreboard").GetComponent<Winnerm1>().enabled = true;
 		}
 
-		if (Winnerm13.w == OK && setn1 == 2)
+		if (B3.ij == OK && setn1 == 2)
 		{
 			GameObject.Find("Scoreboard").GetComponent<Winnerm1>().enabled = true;
 		}
 
-		if (Winnerm11.w == OK && setn0 == 1)
+		if (B1.ii == OK && setn0 == 1)
 		{
 			GameObject.Find("Scoreboard").GetComponent<Winnerm0>().enabled = true;
 		}
 
-		if (Winnerm13.w == OK && setn0 == 2)
+		if (B3.ij == OK && setn0 == 2)
 		{
 			GameObject.Find("Scoreboard").GetComponent<Winnerm0>().enabled = true;
 		}

@@ -16,6 +16,8 @@ public class Servizio0m : MonoBehaviour
 	public static int lancio = 2;
 	[NonSerialized]
 	public static bool up;
+	[NonSerialized]
+	public static bool entro;
 	public GameObject ball;
 
 	public virtual void Update()

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds shared static flags only; no behaviour of its own.
+/// </summary>
+[System.Serializable]
+public class Joystick1pPk : MonoBehaviour
+{
+	public static bool pressed;
+}
