@@ -19,9 +19,9 @@ private GUITexture gui;
 	public void Update () {
 	bool y= true;
 	select();
-     // Taps count only while the arrow is faint (alpha below 0.5) and enabled, and they register
-     // on touch Began.
-     if (GameObject.Find("Arrow1pl").guiTexture.color.a< 0.5f)
+     // Taps count only once the arrow is at least half visible and enabled, as on the other
+     // arrows, and they register on touch Began.
+     if (GameObject.Find("Arrow1pl").guiTexture.color.a>= 0.5f)
      
      {
  if(GameObject.Find("Arrow1pl").guiTexture.enabled==y){
