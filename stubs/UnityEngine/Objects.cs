@@ -192,17 +192,17 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 	}
 
-	/// <summary>Clips are blank art: a state is made on first use, and the last clip played is kept.</summary>
+	/// <summary>Clips are blank art: a state is made on first use; a clip played stops the others of its layer.</summary>
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		string playing;
+		readonly Dictionary<int, string> playing = new Dictionary<int, string>();
 
 		public AnimationState this[string clip] => states.TryGetValue(clip, out var s) ? s : states[clip] = new AnimationState { name = clip };
-		public void Play(string clip) { playing = this[clip].name; }
+		public void Play(string clip) { playing[this[clip].layer] = clip; }
 		public void CrossFade(string clip) => Play(clip);
-		public void Stop() { playing = null; }
-		public bool IsPlaying(string clip) => playing == clip;
+		public void Stop() => playing.Clear();
+		public bool IsPlaying(string clip) => playing.TryGetValue(this[clip].layer, out var p) && p == clip;
 	}
 
 	public class AudioSource : Behaviour
