@@ -73,6 +73,29 @@ public class Connect : MonoBehaviour
 		keyboard2 = iPhoneKeyboard.Open(connectPort);
 	}
 
+	/// <summary>
+	/// The connection screen's buttons; the keyboards' text comes back into the fields while they are
+	/// open, as Keyboard does with the player's name.
+	/// </summary>
+	public virtual void OnGUI()
+	{
+		if (Application.loadedLevelName == "Tennis Connection")
+		{
+			if (GUI.Button(new Rect(20, 20, 200, 50), "Server"))
+				Serverbutton();
+			if (GUI.Button(new Rect(20, 80, 200, 50), "Client"))
+				Clientbutton();
+			if (GUI.Button(new Rect(20, 140, 200, 50), connectToIP))
+				IPbutton();
+			if (GUI.Button(new Rect(20, 200, 200, 50), connectPort))
+				Portbutton();
+		}
+		if (keyboard1 != null)
+			connectToIP = keyboard1.text;
+		if (keyboard2 != null)
+			connectPort = keyboard2.text;
+	}
+
 	public virtual void Update()
 	{
 		if (serverstart == true)

@@ -65,6 +65,8 @@ namespace UnityEngine
 		/// <summary>One frame with these touches.</summary>
 		public static void Frame(params Touch[] touches)
 		{
+			// A load asked for between frames, by a message the host sent, is done before this one.
+			if (pendingLevel != null) Load(pendingLevel);
 			frame++;
 			Time.time += Time.deltaTime;
 			Input.touches = touches;
@@ -115,6 +117,12 @@ namespace UnityEngine
 			Call(writer, "OnSerializeNetworkView", stream, new NetworkMessageInfo());
 			stream.isWriting = false;
 			Call(reader, "OnSerializeNetworkView", stream, new NetworkMessageInfo());
+		}
+
+		/// <summary>Awake at once, as on an instantiated object.</summary>
+		internal static void Awake(GameObject g)
+		{
+			foreach (var b in Behaviours(new[] { g })) { b.awoken = true; Call(b, "Awake"); }
 		}
 
 		static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> from) =>

@@ -94,7 +94,7 @@ namespace UnityEngine
 		public static void Disconnect(int timeout) { peerType = NetworkPeerType.Disconnected; connectedTo = null; }
 		public static bool HavePublicAddress() => false;
 
-		/// <summary>Clones the prefab's object as name + "(Clone)", owned by this peer.</summary>
+		/// <summary>Clones the prefab's object as name + "(Clone)", owned by this peer, and wakes it.</summary>
 		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
 		{
 			GameObject source = prefab as GameObject ?? ((Component)prefab).gameObject;
@@ -104,6 +104,7 @@ namespace UnityEngine
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			instantiated.Add((clone, player));
+			Host.Awake(clone);
 			return prefab is Component ? clone.GetComponent(prefab.GetType()) : clone;
 		}
 
