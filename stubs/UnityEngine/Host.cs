@@ -43,7 +43,7 @@ namespace UnityEngine
 			Application.loadedLevelName = ""; Application.loadedLevel = -1;
 			PlayerPrefs.DeleteAll();
 			MasterServer.hosts.Clear();
-			Network.peerType = NetworkPeerType.Disconnected; Network.connectedTo = null; Network.port = 0;
+			Network.peerType = NetworkPeerType.Disconnected; Network.port = 0;
 			Network.disabledGroups.Clear(); Network.instantiated.Clear(); Network.isMessageQueueRunning = true;
 			Random.source = new System.Random(0);
 		}

@@ -69,8 +69,7 @@ namespace UnityEngine
 		public static bool isServer => peerType == NetworkPeerType.Server;
 		public static bool isClient => peerType == NetworkPeerType.Client;
 		public static NetworkPlayer player => new NetworkPlayer { id = isClient ? 1 : 0 };
-		internal static int port, levelPrefix;
-		internal static HostData connectedTo;
+		internal static int port;
 		internal static readonly HashSet<int> disabledGroups = new HashSet<int>();
 		internal static readonly List<(GameObject obj, NetworkPlayer owner)> instantiated = new List<(GameObject, NetworkPlayer)>();
 
@@ -85,13 +84,12 @@ namespace UnityEngine
 
 		public static NetworkConnectionError Connect(HostData host)
 		{
-			connectedTo = host;
 			peerType = NetworkPeerType.Client;
 			return NetworkConnectionError.NoError;
 		}
 
 		public static void Disconnect() => Disconnect(200);
-		public static void Disconnect(int timeout) { peerType = NetworkPeerType.Disconnected; connectedTo = null; }
+		public static void Disconnect(int timeout) { peerType = NetworkPeerType.Disconnected; }
 		public static bool HavePublicAddress() => false;
 
 		/// <summary>Clones the prefab's object as name + "(Clone)", owned by this peer, and wakes it.</summary>
@@ -128,7 +126,8 @@ namespace UnityEngine
 			if (enabled) disabledGroups.Remove(group); else disabledGroups.Add(group);
 		}
 
-		public static void SetLevelPrefix(int prefix) { levelPrefix = prefix; }
+		/// <summary>No view ids cross a wire here, so there is nothing to prefix.</summary>
+		public static void SetLevelPrefix(int prefix) { }
 	}
 
 	/// <summary>The host list, kept in this process.</summary>
