@@ -25,15 +25,15 @@ public static class Program
 		Host.Frame(Host.Tap(shot, TouchPhase.Began));
 		Host.Frame(Host.Tap(shot, TouchPhase.Ended));
 		Until(() => GameObject.Find("Player1").collider.enabled);
-		GameObject.Find("Player1").SendMessage("OnTriggerEnter", ball.collider);
+		Host.Trigger(GameObject.Find("Player1"), ball.collider);
 		Host.Frame();
 		Console.WriteLine("Serve: ball velocity " + ball.rigidbody.velocity);
 
 		// It lands in the computer's service box, then bounces twice in the computer's half.
-		GameObject.Find("DentroS").SendMessage("OnTriggerEnter", ball.collider);
+		Host.Trigger(GameObject.Find("DentroS"), ball.collider);
 		for (int bounce = 1; bounce <= 2; bounce++)
 		{
-			GameObject.Find("Dentro1").SendMessage("OnTriggerEnter", ball.collider);
+			Host.Trigger(GameObject.Find("Dentro1"), ball.collider);
 			Host.Frame();
 			Console.WriteLine("Bounce " + bounce + ": Dentro1.rimbalzo " + Dentro1.rimbalzo + ", DentroS.entrata " + DentroS.entrata);
 		}

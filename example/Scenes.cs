@@ -89,7 +89,10 @@ public static class Scenes
 		Obj("Male00", "Male00", Vector3.zero, typeof(Animation));
 		var male01 = Obj("Male01", "Male01", Vector3.zero, typeof(Animation), typeof(Renderer), typeof(Maglia));
 		var player = Obj("Player1", "Player1", new Vector3(1945, 75, 2177), typeof(SphereCollider), typeof(CharacterController), typeof(AudioSource));
-		player.AddComponent<Servizio>().ball = ball;
+		// The person's serve script is on only when the person serves.
+		var serve = player.AddComponent<Servizio>();
+		serve.ball = ball;
+		serve.enabled = !computerServes;
 		var charge = player.AddComponent<Charge1>();
 		charge.ball = ball;
 		charge.netcollider = net;
@@ -108,7 +111,8 @@ public static class Scenes
 		collide.player1 = player;
 		Obj("Dentro0", "Untagged", new Vector3(1945, 75, 2170), typeof(Collider), typeof(Dentro0));
 		Obj("Dentro1", "Untagged", new Vector3(1945, 75, 2156), typeof(Collider), typeof(Dentro1));
-		Obj("DentroS", "Untagged", new Vector3(1945, 75, 2159), typeof(Collider), typeof(DentroS));
+		// The service box is in the receiver's half.
+		Obj("DentroS", "Untagged", new Vector3(1945, 75, computerServes ? 2168 : 2159), typeof(Collider), typeof(DentroS));
 		var board = Obj("Scoreboard", "Untagged", Vector3.zero, typeof(Winner0), typeof(Winner1));
 		board.GetComponent<Winner0>().enabled = false;
 		board.GetComponent<Winner1>().enabled = false;

@@ -100,6 +100,12 @@ namespace UnityEngine
 		public static void Axis(string name, float value) { Input.axes[name] = value; }
 		public static void Type(string text) { Keyboard.text = text; }
 
+		/// <summary>The other collider enters the object's trigger, as the physics would: only while the object's collider is enabled.</summary>
+		public static void Trigger(GameObject on, Collider other) { if (on.collider.enabled) on.SendMessage("OnTriggerEnter", other); }
+
+		/// <summary>A collision with the other collider, under the same rule.</summary>
+		public static void Collide(GameObject on, Collider other) { if (on.collider.enabled) on.SendMessage("OnCollisionEnter", new Collision(other)); }
+
 		/// <summary>Runs a recorded RPC on a view of this process, as the other peer would.</summary>
 		public static void Run(RpcCall call, NetworkView on) => Run(on, call.name, call.args);
 

@@ -150,7 +150,8 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public void Move(Vector3 motion) => transform.position += motion;
+		/// <summary>A disabled controller does not move.</summary>
+		public void Move(Vector3 motion) { if (enabled) transform.position += motion; }
 	}
 
 	public class Rigidbody : Component

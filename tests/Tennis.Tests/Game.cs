@@ -45,7 +45,7 @@ public abstract class Game
 	}
 
 	/// <summary>The ball enters the trigger of the named object.</summary>
-	protected static void Enter(string name) => Find(name).SendMessage("OnTriggerEnter", Find("Ball").collider);
+	protected static void Enter(string name) => Host.Trigger(Find(name), Find("Ball").collider);
 
 	/// <summary>A scoreboard alone, for Score's rules.</summary>
 	protected static GameObject Board()

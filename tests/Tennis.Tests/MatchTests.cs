@@ -27,8 +27,9 @@ public class MatchTests : Game
 		Assert.True(Find("Male00").animation.IsPlaying("serve1"));
 		Enter("Player1");
 		Host.Frames(28);
-		Assert.False(player.collider.enabled);
+		Assert.False(player.collider.enabled || player.GetComponent<Charge1>().inTrigger);
 		Until(() => player.GetComponent<Charge1>().enabled, 3);
+		Enter("Player1");
 		Host.Frame();
 		Assert.Equal(new Vector3(0, 3.5f, -25), Ball.velocity);
 		Assert.True(Interact.colpita1);
@@ -141,7 +142,7 @@ public class MatchTests : Game
 	[Fact]
 	public void TheShotIsFlatFromFarAndSoftNearTheNet()
 	{
-		Load("Tennis Single Serve1p");
+		Load("Tennis Single Serve0p");
 		Enter("Player1");
 		Host.Frame();
 		Assert.Equal((0.3f, -17, 5), (Effetto.effetto, Charge1.shotforce, Charge1.shothigh));
@@ -174,7 +175,7 @@ public class MatchTests : Game
 		Load("Tennis Single Serve1ps");
 		Find("AI").collider.enabled = Find("Player1").collider.enabled = true;
 		Ball.velocity = new Vector3(0, 1, -20);
-		Find("Net").SendMessage("OnCollisionEnter", new Collision(Find("Ball").collider));
+		Host.Collide(Find("Net"), Find("Ball").collider);
 		Assert.Equal(Vector3.zero, Ball.velocity);
 		Assert.False(Find("AI").collider.enabled || Find("Player1").collider.enabled);
 	}
@@ -227,12 +228,15 @@ public class MatchTests : Game
 	}
 
 	[Fact]
-	public void CharacterMoveFollowsTheKeyboardAxes()
+	public void CharacterMoveFollowsTheKeyboardAxesWhileItsControllerIsOn()
 	{
 		var mover = Scenes.Obj("Mover", "Untagged", Vector3.zero, typeof(CharacterController), typeof(CharacterMove));
 		Host.Axis("Horizontal", 1);
 		Host.Axis("Vertical", -1);
 		Host.Frames(60);
+		Assert.Equal(new Vector3(6, 0, -6).ToString(), mover.transform.position.ToString());
+		mover.GetComponent<CharacterController>().enabled = false;
+		Host.Frames(10);
 		Assert.Equal(new Vector3(6, 0, -6).ToString(), mover.transform.position.ToString());
 	}
 
@@ -265,7 +269,7 @@ public class MatchTests : Game
 	{
 		Clay.clay = true;
 		Load("Tennis Single Serve1p");
-		Find("Ball").SendMessage("OnCollisionEnter", new Collision(Find("Court").collider));
+		Host.Collide(Find("Ball"), Find("Court").collider);
 		Assert.True(Find("Ball").audio.isPlaying);
 		Assert.Equal("clay", Find("Court").collider.material.name);
 		Materiale.material = 3;

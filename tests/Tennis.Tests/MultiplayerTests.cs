@@ -148,7 +148,7 @@ public class MultiplayerTests : Game
 		Assert.Equal(new Vector3(0, 6, 0), Ball.rigidbody.velocity);
 		Assert.Equal(3, Effetto.posball);
 		Assert.True(player.GetComponent<Charge1m>().enabled && player.collider.enabled);
-		player.SendMessage("OnTriggerEnter", Ball.collider);
+		Host.Trigger(player, Ball.collider);
 		Press("Joystick1pm");
 		Assert.Equal(new Vector3(0, 3.5f, -25), Ball.rigidbody.velocity);
 		Assert.True(Effetto.colpita1 && !Effetto.colpita0);
@@ -172,7 +172,7 @@ public class MultiplayerTests : Game
 		Host.Run(Sent("Serve"), player.networkView);
 		Assert.Equal(new Vector3(0, 6, 0), Ball.rigidbody.velocity);
 		Assert.True(Ball.rigidbody.useGravity);
-		player.SendMessage("OnTriggerEnter", Ball.collider);
+		Host.Trigger(player, Ball.collider);
 		Press("Joystick0pm");
 		Assert.Equal(new Vector3(0, 3.5f, 25), (Vector3)Sent("Shootserve").args[0]);
 		Assert.True(Effetto.colpita0);
@@ -198,10 +198,10 @@ public class MultiplayerTests : Game
 	public void TheHostCountsAPointSendsItAndLoadsTheNextServeOnBothSides()
 	{
 		Hosting();
-		Find("Dentro1m").SendMessage("OnTriggerEnter", Ball.collider);
+		Host.Trigger(Find("Dentro1m"), Ball.collider);
 		Host.Frame();
 		Assert.Equal(0, Dentro1m.counter1);
-		Find("Dentro1m").SendMessage("OnTriggerEnter", Ball.collider);
+		Host.Trigger(Find("Dentro1m"), Ball.collider);
 		Host.Frames(2);
 		Assert.Equal(1, Dentro1m.counter1);
 		Assert.Equal("15", Scorem.punto1);
@@ -217,8 +217,8 @@ public class MultiplayerTests : Game
 	public void TheClientTakesTheHostsCountersAndNextServe()
 	{
 		Joining();
-		Find("Dentro1m").SendMessage("OnTriggerEnter", Ball.collider);
-		Find("Dentro1m").SendMessage("OnTriggerEnter", Ball.collider);
+		Host.Trigger(Find("Dentro1m"), Ball.collider);
+		Host.Trigger(Find("Dentro1m"), Ball.collider);
 		Host.Frame();
 		Assert.Equal(0, Dentro1m.counter1);
 		Host.Run(new RpcCall { name = "scoretable", args = new object[] { 2, 1 } }, Ball.networkView);

@@ -72,6 +72,29 @@ public class SinglePlayerTests : Game
 	}
 
 	[Fact]
+	public void AfterAGameTheComputerServesIntoThePersonsBoxAndChasesTheReturn()
+	{
+		Load("Tennis Single Serve1p");
+		Dentro0.counter0 = 3;
+		Dentro0.rimbalzo = 2;
+		Until(() => Application.loadedLevelName == "Tennis Single Serve0p");
+		Until(() => Find("AI").collider.enabled);
+		Enter("AI");
+		Host.Frame();
+		Find("AI").SendMessage("OnTriggerExit", Find("Ball").collider);
+		Assert.Equal(25, Find("Ball").rigidbody.velocity.z);
+		Enter("DentroS");
+		Assert.False(Servizio.prima);
+		Find("Ball").transform.position = new Vector3(1948, 75, 2177);
+		Enter("Player1");
+		Tap("Joystick1", TouchPhase.Began);
+		Tap("Joystick1", TouchPhase.Stationary);
+		Assert.True(Interact.colpita1 && Find("Ball").rigidbody.velocity.z < 0);
+		Host.Frames(30);
+		Assert.True(Find("AI").transform.position.x > 1945.5f);
+	}
+
+	[Fact]
 	public void TopspinPullsTheBallDownOnlyWhileItsGravityIsOn()
 	{
 		Load("Tennis Single Serve1p");

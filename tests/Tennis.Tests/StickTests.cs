@@ -76,8 +76,7 @@ public class StickTests : Game
 	[Fact]
 	public void PullingTheStickBackGivesTheSoftTopspinShotAimedByItsX()
 	{
-		Load("Tennis Single Serve1p");
-		Find("Player1").GetComponent<Servizio>().enabled = false;
+		Load("Tennis Single Serve0p");
 		Interact.colpita0 = true;
 		var ball = Find("Ball");
 		ball.transform.position = new Vector3(1945, 75, 2176.8f);
