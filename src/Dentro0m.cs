@@ -26,8 +26,9 @@ public class Dentro0m : MonoBehaviour {
 	
 	/// <summary>
 	/// The point, for both zones: the counters go to the client, the rally stops on both peers, and
-	/// after 2 s, unless the match is over, both peers load the next serve scene. The client hears it
-	/// through a buffered RPC, so that Connect.OnLevelWasLoaded places each side.
+	/// after 2 s the bounce counts go back to 0 and, unless the match is over, both peers load the
+	/// next serve scene. The client hears it through a buffered RPC, so that Connect.OnLevelWasLoaded
+	/// places each side.
 	/// </summary>
 	public static IEnumerator point (NetworkView zone) {
 		Interactm ball = (Interactm)GameObject.FindWithTag("Ball(Clone)").GetComponent(typeof(Interactm));
@@ -35,6 +36,9 @@ public class Dentro0m : MonoBehaviour {
 		ball.st();
 		ball.stop();
 		yield return new WaitForSeconds(2);
+		rimbalzo = 0;
+		Dentro1m.rimbalzo = 0;
+		DentroSm.rimbalzo = 0;
 		GameObject scoreboard = GameObject.Find("Scoreboard");
 		if (((Winnerm0)scoreboard.GetComponent(typeof(Winnerm0))).enabled || ((Winnerm1)scoreboard.GetComponent(typeof(Winnerm1))).enabled)
 			yield break;

@@ -31,9 +31,11 @@ public class Interactm : MonoBehaviour {
 
     [RPC]
     public virtual void insball() {
+        // Frees the receiver on either side's serve; the server's own player is on from its toss.
         // FindWithTag returns null when no object carries the tag, and the collider access then
         // throws.
         GameObject.FindWithTag("Player0m(Clone)").collider.enabled = true;
+        GameObject.FindWithTag("Player1m(Clone)").collider.enabled = true;
         Servizio1m.prima = false;
         Servizio0m.prima = false;
     }
@@ -148,8 +150,13 @@ public class Interactm : MonoBehaviour {
 
     [RPC]
     public virtual System.Collections.IEnumerator loadlevel() {
-        // Waits 5.7 seconds before the scene at build index 3 is loaded.
+        // Waits 5.7 seconds, closes the session as Backm does, then loads the scene at build index 3.
         yield return new WaitForSeconds(5.7F);
+        Network.Disconnect(500);
+        Network.Destroy(GameObject.Find("Player1m(Clone)"));
+        Network.Destroy(GameObject.Find("Player0m(Clone)"));
+        Network.Destroy(GameObject.Find("Ball(Clone)"));
+        UnityEngine.Object.Destroy(GameObject.Find("Connect"));
         Application.LoadLevel(3);
     }
 }

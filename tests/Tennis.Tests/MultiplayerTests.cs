@@ -195,7 +195,7 @@ public class MultiplayerTests : Game
 	}
 
 	[Fact]
-	public void TheHostCountsAPointSendsItAndLoadsTheNextServeOnBothSides()
+	public void TheHostCountsAPointSendsItAndLoadsTheNextServeOnBothSidesWhereTheNextPointNeedsTwoNewBounces()
 	{
 		Hosting();
 		Host.Trigger(Find("Dentro1m"), Ball.collider);
@@ -211,6 +211,35 @@ public class MultiplayerTests : Game
 		Until(() => Application.loadedLevelName != "Tennis Multi Serve1p", 130);
 		Assert.Equal(("Tennis Multi Serve1ps", RPCMode.AllBuffered), ((string)Sent("nextserve").args[0], Sent("nextserve").mode));
 		Assert.Equal(new Vector3(1946.18f, 75, 2176.983f), Find("Player1m(Clone)").transform.position);
+		Host.Frames(150);
+		Assert.Equal(("Tennis Multi Serve1ps", 1), (Application.loadedLevelName, Dentro1m.counter1));
+		Host.Trigger(Find("Dentro1m"), Ball.collider);
+		Host.Frame();
+		Assert.Equal(1, Dentro1m.counter1);
+		Host.Trigger(Find("Dentro1m"), Ball.collider);
+		Host.Frames(2);
+		Assert.Equal(("30", 2), (Scorem.punto1, Dentro1m.counter1));
+	}
+
+	[Fact]
+	public void TheHostReturnsTheGuestsServeOnceItLandsInTheServiceBox()
+	{
+		Hosting();
+		var guest = (GameObject)Network.Instantiate(Connect.playerPrefab0.gameObject, Vector3.zero, Quaternion.identity, 0);
+		Application.LoadLevel(9);
+		Host.Frame();
+		var player = Find("Player1m(Clone)");
+		Host.Run(new RpcCall { name = "Shootserve", args = new object[] { new Vector3(0, 3.5f, 25) } }, guest.networkView);
+		Ball.transform.position = player.transform.position + new Vector3(1, 0, 0.5f);
+		Host.Trigger(player, Ball.collider);
+		Assert.False(player.GetComponent<Charge1m>().inTrigger);
+		Host.Trigger(Find("DentroSm"), Ball.collider);
+		Assert.True(player.collider.enabled && guest.collider.enabled && !Servizio1m.prima);
+		Host.Trigger(player, Ball.collider);
+		Press("Joystick1pm");
+		Tap("Joystick1pm", TouchPhase.Stationary);
+		Assert.True(Ball.rigidbody.velocity.z < 0);
+		Assert.True(Effetto.colpita1 && !Effetto.colpita0);
 	}
 
 	[Fact]
@@ -230,10 +259,12 @@ public class MultiplayerTests : Game
 		Assert.Equal(new Vector3(1942.009f, 75, 2150.819f), Find("Player0m(Clone)").transform.position);
 	}
 
-	[Fact]
-	public void TheMatchWinnerIsShownAndEachPeerGoesBackToTheConnectionScreen()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void TheMatchWinnerIsShownAndEachPeerClosesTheSessionAndGoesBackToTheConnectionScreen(bool hosting)
 	{
-		Hosting();
+		if (hosting) Hosting(); else Joining();
 		Scorem.game11 = 3;
 		Host.Frames(3);
 		Assert.True(Find("Scoreboard").GetComponent<Winnerm1>().enabled);
@@ -242,6 +273,10 @@ public class MultiplayerTests : Game
 		Assert.Equal("Tennis Multi Serve1p", Application.loadedLevelName);
 		Until(() => Application.loadedLevel == 3, 20);
 		Assert.Equal("Tennis Connection", Application.loadedLevelName);
+		Host.Frames(10);
+		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
+		Assert.Null(Find("Player1m(Clone)") ?? Find("Player0m(Clone)") ?? Ball);
+		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(Connect)));
 	}
 
 	[Fact]
