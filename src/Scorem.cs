@@ -77,43 +77,44 @@ public class Scorem : MonoBehaviour
 		}
 
 		// A set ends at 3-0, 3-1 or 4-2. At 3-2 play goes on, and 3-3 goes to a tie-break, so
-		// regular games never reach 4-3.
-		if (game10 == 3 && game11 == 0)
+		// regular games never reach 4-3. Each rule counts only while its set is played, so a set
+		// counts once.
+		if (game10 == 3 && game11 == 0 && set01 == true)
 		{
 			setn0 = 1;
 			set01 = false;
 			set02 = true;
 		}
 
-		if (game10 == 3 && game11 == 1)
+		if (game10 == 3 && game11 == 1 && set01 == true)
 		{
 			setn0 = 1;
 			set01 = false;
 			set02 = true;
 		}
 
-		if (game10 == 4 && game11 == 2)
+		if (game10 == 4 && game11 == 2 && set01 == true)
 		{
 			setn0 = 1;
 			set01 = false;
 			set02 = true;
 		}
 
-		if (game11 == 3 && game10 == 0)
+		if (game11 == 3 && game10 == 0 && set01 == true)
 		{
 			setn1 = 1;
 			set01 = false;
 			set02 = true;
 		}
 
-		if (game11 == 3 && game10 == 1)
+		if (game11 == 3 && game10 == 1 && set01 == true)
 		{
 			setn1 = 1;
 			set01 = false;
 			set02 = true;
 		}
 
-		if (game11 == 4 && game10 == 2)
+		if (game11 == 4 && game10 == 2 && set01 == true)
 		{
 			setn1 = 1;
 			set01 = false;
@@ -129,9 +130,10 @@ public class Scorem : MonoBehaviour
 			tiebreak1();
 		}
 
-		if (game20 == 3 && game21 == 0)
+		if (game20 == 3 && game21 == 0 && set02 == true)
 		{
-			// Turns 0 into 1 and 1 into 2, so it counts correctly only while setn0 is 0 or 1.
+			// Turns 0 into 1 and 1 into 2, once, as set02 is cleared here; a count of 2 has ended
+			// the match before.
 			if (setn0 == 1)
 			{
 				setn0 = 2;
@@ -145,22 +147,7 @@ public class Scorem : MonoBehaviour
 			set03 = true;
 		}
 
-		if (game20 == 3 && game21 == 1)
-		{
-			if (setn0 == 1)
-			{
-				setn0 = 2;
-			}
-			else
-			{
-				setn0 = 1;
-			}
-
-			set02 = false;
-			set03 = true;
-		}
-
-		if (game20 == 4 && game21 == 2)
+		if (game20 == 3 && game21 == 1 && set02 == true)
 		{
 			if (setn0 == 1)
 			{
@@ -175,7 +162,22 @@ public class Scorem : MonoBehaviour
 			set03 = true;
 		}
 
-		if (game21 == 3 && game20 == 0)
+		if (game20 == 4 && game21 == 2 && set02 == true)
+		{
+			if (setn0 == 1)
+			{
+				setn0 = 2;
+			}
+			else
+			{
+				setn0 = 1;
+			}
+
+			set02 = false;
+			set03 = true;
+		}
+
+		if (game21 == 3 && game20 == 0 && set02 == true)
 		{
 			if (setn1 == 1)
 			{
@@ -190,7 +192,7 @@ public class Scorem : MonoBehaviour
 			set03 = true;
 		}
 
-		if (game21 == 3 && game20 == 1)
+		if (game21 == 3 && game20 == 1 && set02 == true)
 		{
 			if (setn1 == 1)
 			{
@@ -205,7 +207,7 @@ public class Scorem : MonoBehaviour
 			set03 = true;
 		}
 
-		if (game21 == 4 && game20 == 2)
+		if (game21 == 4 && game20 == 2 && set02 == true)
 		{
 			if (setn1 == 1)
 			{
@@ -227,7 +229,7 @@ public class Scorem : MonoBehaviour
 			tiebreak2();
 		}
 
-		if (game30 == 3 && game31 == 0)
+		if (game30 == 3 && game31 == 0 && set03 == true)
 		{
 			if (setn0 == 1)
 			{
@@ -241,7 +243,7 @@ public class Scorem : MonoBehaviour
 			set03 = false;
 		}
 
-		if (game30 == 3 && game31 == 1)
+		if (game30 == 3 && game31 == 1 && set03 == true)
 		{
 			if (setn0 == 1)
 			{
@@ -255,7 +257,7 @@ public class Scorem : MonoBehaviour
 			set03 = false;
 		}
 
-		if (game30 == 4 && game31 == 2)
+		if (game30 == 4 && game31 == 2 && set03 == true)
 		{
 			if (setn0 == 1)
 			{
@@ -269,7 +271,7 @@ public class Scorem : MonoBehaviour
 			set03 = false;
 		}
 
-		if (game31 == 3 && game30 == 0)
+		if (game31 == 3 && game30 == 0 && set03 == true)
 		{
 			if (setn1 == 1)
 			{
@@ -283,7 +285,7 @@ public class Scorem : MonoBehaviour
 			set03 = false;
 		}
 
-		if (game31 == 3 && game30 == 1)
+		if (game31 == 3 && game30 == 1 && set03 == true)
 		{
 			if (setn1 == 1)
 			{
@@ -297,7 +299,7 @@ public class Scorem : MonoBehaviour
 			set03 = false;
 		}
 
-		if (game31 == 4 && game30 == 2)
+		if (game31 == 4 && game30 == 2 && set03 == true)
 		{
 			if (setn1 == 1)
 			{

@@ -70,38 +70,38 @@ public class Score : MonoBehaviour {
 			set3();
 		}
 		// A set is won 3-0, 3-1 or 4-2 (after 3-2), i.e. first to three with a two-game lead; 3-3
-		// goes to a tie-break.
-		if ( ( ( game10 == 3 ) && ( game11 == 0 ) ) ) {
+		// goes to a tie-break. Each rule counts only while its set is played, so a set counts once.
+		if ( ( ( game10 == 3 ) && ( game11 == 0 ) && ( set01 == true ) ) ) {
 			setn0 = 1;
 			set01 = false;
 			set02 = true;
 		}
 		
-		if ( ( ( game10 == 3 ) && ( game11 == 1 ) ) ) {
+		if ( ( ( game10 == 3 ) && ( game11 == 1 ) && ( set01 == true ) ) ) {
 			setn0 = 1;
 			set01 = false;
 			set02 = true;
 		}
 		
-		if ( ( ( game10 == 4 ) && ( game11 == 2 ) ) ) {
+		if ( ( ( game10 == 4 ) && ( game11 == 2 ) && ( set01 == true ) ) ) {
 			setn0 = 1;
 			set01 = false;
 			set02 = true;
 		}
 		
-		if ( ( ( game11 == 3 ) && ( game10 == 0 ) ) ) {
+		if ( ( ( game11 == 3 ) && ( game10 == 0 ) && ( set01 == true ) ) ) {
 			setn1 = 1;
 			set01 = false;
 			set02 = true;
 		}
 		
-		if ( ( ( game11 == 3 ) && ( game10 == 1 ) ) ) {
+		if ( ( ( game11 == 3 ) && ( game10 == 1 ) && ( set01 == true ) ) ) {
 			setn1 = 1;
 			set01 = false;
 			set02 = true;
 		}
 		
-		if ( ( ( game11 == 4 ) && ( game10 == 2 ) ) ) {
+		if ( ( ( game11 == 4 ) && ( game10 == 2 ) && ( set01 == true ) ) ) {
 			setn1 = 1;
 			set01 = false;
 			set02 = true;
@@ -114,39 +114,39 @@ public class Score : MonoBehaviour {
 			tiebreak1();
 		}
 		
-		if ( ( ( game20 == 3 ) && ( game21 == 0 ) ) ) {
+		if ( ( ( game20 == 3 ) && ( game21 == 0 ) && ( set02 == true ) ) ) {
 			// The set count is raised from the current value rather than set, so a player winning
-			// their second set reaches 2.
+			// their second set reaches 2; the rule runs once, as set02 is cleared here.
 			if(setn0 == 1) setn0 = 2; else setn0 = 1;
 			set02 = false;
 			set03 = true;
 		}
 		
-		if ( ( ( game20 == 3 ) && ( game21 == 1 ) ) ) {
+		if ( ( ( game20 == 3 ) && ( game21 == 1 ) && ( set02 == true ) ) ) {
 			if(setn0 == 1) setn0 = 2; else setn0 = 1;
 			set02 = false;
 			set03 = true;
 		}
 		
-		if ( ( ( game20 == 4 ) && ( game21 == 2 ) ) ) {
+		if ( ( ( game20 == 4 ) && ( game21 == 2 ) && ( set02 == true ) ) ) {
 			if(setn0 == 1) setn0 = 2; else setn0 = 1;
 			set02 = false;
 			set03 = true;
 		}
 		
-		if ( ( ( game21 == 3 ) && ( game20 == 0 ) ) ) {
+		if ( ( ( game21 == 3 ) && ( game20 == 0 ) && ( set02 == true ) ) ) {
 			if(setn1 == 1) setn1 = 2; else setn1 = 1;
 			set02 = false;
 			set03 = true;
 		}
 		
-		if ( ( ( game21 == 3 ) && ( game20 == 1 ) ) ) {
+		if ( ( ( game21 == 3 ) && ( game20 == 1 ) && ( set02 == true ) ) ) {
 			if(setn1 == 1) setn1 = 2; else setn1 = 1;
 			set02 = false;
 			set03 = true;
 		}
 		
-		if ( ( ( game21 == 4 ) && ( game20 == 2 ) ) ) {
+		if ( ( ( game21 == 4 ) && ( game20 == 2 ) && ( set02 == true ) ) ) {
 			if(setn1 == 1) setn1 = 2; else setn1 = 1;
 			set02 = false;
 			set03 = true;
@@ -158,32 +158,32 @@ public class Score : MonoBehaviour {
 			tiebreak2();
 		}		
 		
-		if ( ( ( game30 == 3 ) && ( game31 == 0 ) ) ) {
+		if ( ( ( game30 == 3 ) && ( game31 == 0 ) && ( set03 == true ) ) ) {
 			if(setn0 == 1) setn0 = 2; else setn0 = 1;
 			set03 = false;
 		}
 		
-		if ( ( ( game30 == 3 ) && ( game31 == 1 ) ) ) {
+		if ( ( ( game30 == 3 ) && ( game31 == 1 ) && ( set03 == true ) ) ) {
 			if(setn0 == 1) setn0 = 2; else setn0 = 1;
 			set03 = false;
 		}
 		
-		if ( ( ( game30 == 4 ) && ( game31 == 2 ) ) ) {
+		if ( ( ( game30 == 4 ) && ( game31 == 2 ) && ( set03 == true ) ) ) {
 			if(setn0 == 1) setn0 = 2; else setn0 = 1;
 			set03 = false;
 		}
 		
-		if ( ( ( game31 == 3 ) && ( game30 == 0 ) ) ) {
+		if ( ( ( game31 == 3 ) && ( game30 == 0 ) && ( set03 == true ) ) ) {
 			if(setn1 == 1) setn1 = 2; else setn1 = 1;
 			set03 = false;
 		}
 		
-		if ( ( ( game31 == 3 ) && ( game30 == 1 ) ) ) {
+		if ( ( ( game31 == 3 ) && ( game30 == 1 ) && ( set03 == true ) ) ) {
 			if(setn1 == 1) setn1 = 2; else setn1 = 1;
 			set03 = false;
 		}
 		
-		if ( ( ( game31 == 4 ) && ( game30 == 2 ) ) ) {
+		if ( ( ( game31 == 4 ) && ( game30 == 2 ) && ( set03 == true ) ) ) {
 			if(setn1 == 1) setn1 = 2; else setn1 = 1;
 			set03 = false;
 		}

@@ -99,21 +99,44 @@ public class ScoreTests : Game
 	}
 
 	[Fact]
-	public void TheSecondAndThirdSetsCountTheirOwnGames()
+	public void TheSecondAndThirdSetsCountTheirOwnGamesAndEachSetCountsOnceTillTheThirdDecides()
 	{
 		B1.ii = false;
 		B3.ij = true;
-		Board();
+		var board = Board();
 		Score.game10 = 3;
 		Host.Frame();
 		Points(4, 0);
 		Assert.Equal(1, Score.game20);
 		Score.game21 = 3;
-		Host.Frame();
+		Host.Frames(10);
 		Assert.Equal((1, 1), (Score.setn0, Score.setn1));
-		Assert.True(Score.set03);
+		Assert.True(Score.set03 && !Score.set02);
+		Assert.False(board.GetComponent<Winner0>().enabled || board.GetComponent<Winner1>().enabled);
 		Points(0, 4);
 		Assert.Equal(1, Score.game31);
+		Score.game31 = 3;
+		Host.Frames(10);
+		Assert.Equal((1, 2), (Score.setn0, Score.setn1));
+		Assert.True(board.GetComponent<Winner1>().enabled && !board.GetComponent<Winner0>().enabled);
+	}
+
+	[Fact]
+	public void ScoremCountsEachSetOnceToo()
+	{
+		B1.ii = false;
+		B3.ij = true;
+		var board = new GameObject("Scoreboard");
+		board.AddComponent<Winnerm0>().enabled = false;
+		board.AddComponent<Winnerm1>().enabled = false;
+		board.AddComponent<Scorem>();
+		Scorem.game10 = 3;
+		Host.Frame();
+		Scorem.game21 = 3;
+		Host.Frames(10);
+		Assert.Equal((1, 1), (Scorem.setn0, Scorem.setn1));
+		Assert.True(Scorem.set03 && !Scorem.set02);
+		Assert.False(board.GetComponent<Winnerm0>().enabled || board.GetComponent<Winnerm1>().enabled);
 	}
 
 	[Fact]
