@@ -49,7 +49,7 @@ public static class Scenes
 		Gui("Game", false, typeof(Newgame));
 		Gui("Arrow1pl", false, typeof(Arrow1pl));
 		Gui("Choose", false);
-		Gui("Arrow", false);
+		Gui("Arrow", false, typeof(Arrownetwork));
 		Gui("Grass", false, typeof(Grass));
 		Gui("Clay", false, typeof(Clay), typeof(AudioSource));
 		Gui("Hardb", false, typeof(Hardb));

@@ -45,7 +45,7 @@ public class Newtour : MonoBehaviour {
 	
 	public void select () {
 			bool buo = true;
-		// Arrowtour's alpha is raised here while the others fall, so it stays visible during the
+		// Arrowtour's alpha falls with the others, as in Continue, so it takes no tap during the
 		// fade-out.
 		if (fadingin == buo) {
 			var alpha = 0;
@@ -64,7 +64,7 @@ public class Newtour : MonoBehaviour {
 			var col3 = GameObject.Find("Game1").guiTexture.color;
 			col3.a = alpha3;	
 			GameObject.Find("Game1").guiTexture.color = col3;
-			var alpha4 =  GameObject.Find("Arrowtour").guiTexture.color.a + Time.deltaTime/2;
+			var alpha4 =  GameObject.Find("Arrowtour").guiTexture.color.a - Time.deltaTime/2;
 			var col4 = GameObject.Find("Arrowtour").guiTexture.color;
 			col4.a = alpha4;	
 			GameObject.Find("Arrowtour").guiTexture.color = col4;

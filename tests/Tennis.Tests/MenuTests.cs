@@ -75,6 +75,18 @@ public class MenuTests : Game
 	}
 
 	[Fact]
+	public void TheCourtChoicesArrowBringsBackTheMainMenu()
+	{
+		OpenSinglePlayer();
+		Tap("Exhibition");
+		Until(() => Alpha("Arrow") >= 0.5f);
+		Tap("Arrow");
+		Until(() => Alpha("Single") >= 0.5f);
+		Shown(Main);
+		Hidden("Choose", "Arrow", "Grass");
+	}
+
+	[Fact]
 	public void TheRoundBannerLeadsToTheMatchAndRoundSixToVictory()
 	{
 		PlayerPrefs.SetInt("Round", 2);
@@ -183,6 +195,22 @@ public class MenuTests : Game
 		Until(() => !Find("Arrowtour").guiTexture.enabled);
 		Until(() => !Menu1.fadingout);
 		Shown(Main);
+		Hidden("New Game", "Arrowtour");
+	}
+
+	[Fact]
+	public void ATapOnArrowtourDuringNewGamesFadeOutDoesNothing()
+	{
+		Load("Tennis Menu");
+		Newtour.fadingout = true;
+		Until(() => !Newtour.fadingout);
+		Tap("New Game", TouchPhase.Began);
+		Host.Frames(10);
+		Tap("Arrowtour");
+		Assert.False(Arrowtour.fadingin);
+		Until(() => Go.fadingout);
+		Assert.False(Menu1.fadingout);
+		Until(() => Alpha("Go") >= 0.5f);
 		Hidden("New Game", "Arrowtour");
 	}
 }
