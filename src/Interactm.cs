@@ -150,13 +150,29 @@ public class Interactm : MonoBehaviour {
 
     [RPC]
     public virtual System.Collections.IEnumerator loadlevel() {
-        // Waits 5.7 seconds, closes the session as Backm does, then loads the scene at build index 3.
+        // Waits 5.7 seconds, closes the session as Backm does, resets the score, then loads the scene at build index 3.
         yield return new WaitForSeconds(5.7F);
         Network.Disconnect(500);
         Network.Destroy(GameObject.Find("Player1m(Clone)"));
         Network.Destroy(GameObject.Find("Player0m(Clone)"));
         Network.Destroy(GameObject.Find("Ball(Clone)"));
         UnityEngine.Object.Destroy(GameObject.Find("Connect"));
+        // Score azzerato, as Menu2.Start does, so the next match from level 3 starts at 00-00.
+        Scorem.onservice = true;
+        Scorem.punto0 = "00";
+        Scorem.punto1 = "00";
+        Scorem.game11 = 0;
+        Scorem.game21 = 0;
+        Scorem.game31 = 0;
+        Scorem.game10 = 0;
+        Scorem.game20 = 0;
+        Scorem.game30 = 0;
+        Scorem.setn0 = 0;
+        Scorem.setn1 = 0;
+        Scorem.set01 = true;
+        Scorem.set02 = false;
+        Scorem.set03 = false;
+        Scorem.tiebreak = false;
         Application.LoadLevel(3);
     }
 }

@@ -277,6 +277,9 @@ public class MultiplayerTests : Game
 		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 		Assert.Null(Find("Player1m(Clone)") ?? Find("Player0m(Clone)") ?? Ball);
 		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(Connect)));
+		Assert.Equal(("00", "00"), (Scorem.punto0, Scorem.punto1));
+		Assert.All(new[] { Scorem.game10, Scorem.game11, Scorem.game20, Scorem.game21, Scorem.game30, Scorem.game31, Scorem.setn0, Scorem.setn1 }, n => Assert.Equal(0, n));
+		Assert.True(Scorem.set01 && !Scorem.set02 && !Scorem.set03 && !Scorem.tiebreak);
 	}
 
 	[Fact]
