@@ -148,8 +148,8 @@ public class Charge0m : MonoBehaviour
 		}
 		
 		Vector2 moveDir = new Vector2(Mathf.Abs(JoystickCircle0m.outputXY.x), Mathf.Abs(JoystickCircle0m.outputXY.y));
-		// netcollide, character and the ball must already exist at this point. netcollide and
-		// character are dereferenced without a null check.
+		// netcollide and character must already exist at this point; the ball may not have been
+		// spawned yet, so the lines that read it check it first.
 		float netcollider = Vector3.Distance(myTransform.position, netcollide.transform.position);
 		
 		float BallDistance = 0f;
@@ -171,7 +171,7 @@ public class Charge0m : MonoBehaviour
 		GameObject.FindWithTag("Male00").animation.CrossFade("idle");
 		}
 		
-		if(moveDir.x >= 0.1f && stopanimation == false && Joystick1.pressed == true)
+		if(moveDir.x >= 0.1f && stopanimation == false && Joystick0pm.pressed == true)
 		{
 		anim0 = 0;
 		GameObject.FindWithTag("Male00").animation.CrossFade("idle");
@@ -181,7 +181,7 @@ public class Charge0m : MonoBehaviour
 		
 //ANIMATION-FOREHAND			
 		
-		 if(myTransform.position.x <= ball.transform.position.x && Joystick0pm.pressed == true && stopanimation == false && ((Servizio0m)GetComponent(typeof(Servizio0m))).enabled != true)
+		 if(ball != null && myTransform.position.x <= ball.transform.position.x && Joystick0pm.pressed == true && stopanimation == false && ((Servizio0m)GetComponent(typeof(Servizio0m))).enabled != true)
 			if(ball.transform.position.z - myTransform.position.z <= 6)
 			 {
 				 forehand = true; 
@@ -190,7 +190,7 @@ public class Charge0m : MonoBehaviour
 				 stopanimation = true;	 
 			 }
 		
-		if(myTransform.position.x >= ball.transform.position.x && Joystick0pm.pressed == true && stopanimation == false && ((Servizio0m)GetComponent(typeof(Servizio0m))).enabled != true)
+		if(ball != null && myTransform.position.x >= ball.transform.position.x && Joystick0pm.pressed == true && stopanimation == false && ((Servizio0m)GetComponent(typeof(Servizio0m))).enabled != true)
 			if(ball.transform.position.z - myTransform.position.z <= 6)
 			 {
 				 backhand = true;
@@ -222,15 +222,16 @@ public class Charge0m : MonoBehaviour
 		backhand = false;
 		}
 		
-		// While the button is held, movement is frozen and a new charge coroutine starts every
-		// frame. Each copy exits on release and resets the charge to 0.
+		// While the button is held, movement is frozen and one charge coroutine runs. It exits on
+		// release and resets the charge to 0.
 		if(Joystick0pm.pressed == true)
 		{
 			if(character.enabled == true)
 			character.enabled = false;
 				
-			isCharging = true;
+			if(isCharging == false)
 			StartCoroutine(CalculateChargePower());
+			isCharging = true;
 			tiro = true;
 		}
 		

@@ -172,14 +172,14 @@ public class Charge1 : MonoBehaviour
 	}
 	
 		
-		// Holding the button starts another charge coroutine each frame. Each copy ends on
-		// release.
+		// Holding the button starts one charge coroutine, which ends on release.
 		if(Joystick1.pressed == true)
 		{
 			((CharacterController)GetComponent(typeof(CharacterController))).enabled = false;
 				
-			isCharging = true;
+			if(isCharging == false)
 			StartCoroutine(CalculateChargePower());
+			isCharging = true;
 			tiro = true;
 		}
 		

@@ -138,7 +138,7 @@ public class Charge1m : MonoBehaviour {
 				
 		if (outputspeed.x >= 0.1f && 
 		stopanimation != true && 
-		Joystick1.pressed == true){	
+		Joystick1pm.pressed == true){	
 				anim1 = 0;
  				GameObject.FindWithTag("Male01").animation.CrossFade("idle");
 		}	
@@ -177,26 +177,22 @@ public class Charge1m : MonoBehaviour {
 
 		}
 		
-		// The follow-through plays once the ball is more than 3 units away and within 2 in z, and
-		// never during a serve.
-		if (b > 3  && forehand == true) {
-				if (myTransform.position.z - ball.transform.position.z > 2)
-					return;
-				if (((Servizio1m)GetComponent(typeof(Servizio1m))).enabled == true)
-					return;
+		// The follow-through plays once the ball is within 3 units and within 2 in z, and never
+		// during a serve; the rest of Update still runs, so the shot can follow in this frame.
+		if (b <= 3  && forehand == true) {
+				if (myTransform.position.z - ball.transform.position.z <= 2)
+				if (((Servizio1m)GetComponent(typeof(Servizio1m))).enabled == false) {
  					anim1 = 3;
  					GameObject.FindWithTag("Male01").animation.Play("forehand2");	
-					return;
+				}
 		}
 		
-		if (b > 3 && backhand == true) {
-				if (myTransform.position.z - ball.transform.position.z > 2)
-					return;
-				if (((Servizio1m)GetComponent(typeof(Servizio1m))).enabled == true)
-					return;
+		if (b <= 3 && backhand == true) {
+				if (myTransform.position.z - ball.transform.position.z <= 2)
+				if (((Servizio1m)GetComponent(typeof(Servizio1m))).enabled == false) {
 				anim1 = 5;
  					GameObject.FindWithTag("Male01").animation.Play("backhand2");	
-					return;
+				}
 		}
 //---------------------------------------------------------------------------------------		
 
@@ -205,13 +201,14 @@ public class Charge1m : MonoBehaviour {
 				backhand = false;
 		}
 		
-		// Holding the button disables movement and starts a charge coroutine. A new one starts
-		// every frame it is held, and each one adds to chargeLevelPower.
+		// Holding the button disables movement and starts one charge coroutine, which adds to
+		// chargeLevelPower until release.
 		if ( Joystick1pm.pressed == true) {
 				if(character.enabled == true)
   					character.enabled = false;
+				if (isCharging == false)
+					StartCoroutine(CalculateChargePower());
 				isCharging = true;
-				StartCoroutine(CalculateChargePower());
 				tiro = true;
 		} 
 			

@@ -133,6 +133,8 @@ public class MatchTests : Game
 		Assert.Equal(2, charge.chargeLevelPower);
 		Assert.False(Find("Player1").GetComponent<CharacterController>().enabled);
 		for (int i = 0; i < 60; i++) Tap("Joystick1", TouchPhase.Stationary);
+		Assert.Equal(3, charge.chargeLevelPower, 0.02f);
+		for (int i = 0; i < 90; i++) Tap("Joystick1", TouchPhase.Stationary);
 		Assert.Equal(4, charge.chargeLevelPower);
 		Tap("Joystick1");
 		Host.Frame();

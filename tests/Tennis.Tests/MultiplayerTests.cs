@@ -120,9 +120,10 @@ public class MultiplayerTests : Game
 		Host.Click(ClientButton);
 		Assert.True(Network.isClient);
 		Find("Connect").SendMessage("OnConnectedToServer");
-		Network.Instantiate(Connect.ball, Vector3.zero, Quaternion.identity, 0);
 		Host.Frame();
 		Assert.Equal("Tennis Multi Serve1p", Application.loadedLevelName);
+		Network.Instantiate(Connect.ball, Vector3.zero, Quaternion.identity, 0);
+		Host.Frame();
 		var player = Find("Player0m(Clone)");
 		Assert.Equal(new Vector3(1948.088f, 75, 2150.819f), player.transform.position);
 		Assert.False(player.GetComponent<Servizio0m>().enabled);
@@ -181,10 +182,13 @@ public class MultiplayerTests : Game
 
 		Effetto.colpita0 = false;
 		Effetto.colpita1 = true;
-		Ball.transform.position = player.transform.position + new Vector3(1, 0, 0.5f);
+		Ball.transform.position = player.transform.position + new Vector3(1, 0, 5);
 		Press("Joystick0pm");
+		Host.Frames(30, Host.Tap(Find("Joystick0pm"), TouchPhase.Stationary));
+		Ball.transform.position = player.transform.position + new Vector3(1, 0, 0.5f);
+		Tap("Joystick0pm", TouchPhase.Stationary);
 		var shot = (Vector3)Sent("Shootgeneral").args[0];
-		Assert.Equal((5, 0.3f), (shot.y, (float)Sent("Shooteffetto").args[0]));
+		Assert.Equal((5, 0.3f, 26f), (shot.y, (float)Sent("Shooteffetto").args[0], MathF.Round(shot.z, 3)));
 		Host.Run(Sent("Shootgeneral"), player.networkView);
 		Assert.Equal(shot, Ball.rigidbody.velocity);
 		Assert.True(Effetto.colpita0 && !Effetto.colpita1);
@@ -236,9 +240,13 @@ public class MultiplayerTests : Game
 		Host.Trigger(Find("DentroSm"), Ball.collider);
 		Assert.True(player.collider.enabled && guest.collider.enabled && !Servizio1m.prima);
 		Host.Trigger(player, Ball.collider);
+		Ball.transform.position = player.transform.position + new Vector3(1, 0, -5);
 		Press("Joystick1pm");
+		Host.Frames(31, Host.Tap(Find("Joystick1pm"), TouchPhase.Stationary));
+		Assert.False(player.GetComponent<CharacterController>().enabled);
+		Ball.transform.position = player.transform.position + new Vector3(1, 0, 0.5f);
 		Tap("Joystick1pm", TouchPhase.Stationary);
-		Assert.True(Ball.rigidbody.velocity.z < 0);
+		Assert.Equal(-18, MathF.Round(Ball.rigidbody.velocity.z, 3));
 		Assert.True(Effetto.colpita1 && !Effetto.colpita0);
 	}
 
