@@ -62,6 +62,8 @@ public class NetworkLevelLoad : MonoBehaviour {
 		Debug.Log("Loading level " + level + " with prefix " + levelPrefix);
 		// Stored so the next load uses a higher prefix.
 		lastLevelPrefix = levelPrefix;
+		// A peer that took this load, the host's buffered one included, sends none of its own.
+		playing = true;
 		
 		// There is no reason to send any more data over the network on the default channel,
 		// because we are about to load the level, thus all those objects will get deleted anyway

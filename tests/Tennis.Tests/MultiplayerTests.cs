@@ -291,6 +291,19 @@ public class MultiplayerTests : Game
 	}
 
 	[Fact]
+	public void AClientThatTookTheHostsBufferedLevelLoadSendsNoneOfItsOwn()
+	{
+		var loader = Scenes.Obj("Loader", "Untagged", Vector3.zero, typeof(NetworkView), typeof(NetworkLevelLoad));
+		loader.GetComponent<NetworkLevelLoad>().levelName = "Tennis Connection";
+		Host.Frame();
+		Network.Connect(new HostData());
+		Host.Run(new RpcCall { name = "LoadLevel", args = new object[] { "Tennis Connection", 1 } }, loader.networkView);
+		Host.Frames(3);
+		Assert.Equal("Tennis Connection", Application.loadedLevelName);
+		Assert.DoesNotContain(Host.Sent, c => c.name == "LoadLevel");
+	}
+
+	[Fact]
 	public void LeavingTheMatchDisconnectsAndClearsItsObjects()
 	{
 		Hosting();
