@@ -105,11 +105,14 @@ public class Connect : MonoBehaviour
 			portconverted = UnityBuiltins.parseInt(connectPort);
 			// NAT punchthrough is used only when this machine has no public address.
 			bool useNat = !Network.HavePublicAddress();
-			// One connection allowed: a match is exactly one host and one joining player.
-			Network.InitializeServer(1, portconverted, useNat);
-			// The name must equal the one Clientbutton searches for, or the host is never listed.
-			MasterServer.RegisterHost(gameName, "ServerName", "ServerDescription");
-			Application.LoadLevel("Tennis Connection 1");
+			// One connection allowed: a match is exactly one host and one joining player. A server
+			// that fails to start is neither listed nor waited on.
+			if (Network.InitializeServer(1, portconverted, useNat) == NetworkConnectionError.NoError)
+			{
+				// The name must equal the one Clientbutton searches for, or the host is never listed.
+				MasterServer.RegisterHost(gameName, "ServerName", "ServerDescription");
+				Application.LoadLevel("Tennis Connection 1");
+			}
 			serverstart = false;
 		}
 	}
@@ -128,8 +131,7 @@ public class Connect : MonoBehaviour
 		{
 			GameObject.FindWithTag("Ball(Clone)").rigidbody.useGravity = false;
 			GameObject.FindWithTag("Ball(Clone)").rigidbody.velocity = Vector3.zero;
-			// An all-zero quaternion is written as the rotation, not the identity.
-			GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation = new Quaternion(0, 0, 0, 0);
+			GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation = Quaternion.identity;
 		}
 		if (GameObject.FindWithTag("Player1m(Clone)") != null)
 		{
@@ -162,7 +164,7 @@ public class Connect : MonoBehaviour
 		{
 			GameObject.FindWithTag("Ball(Clone)").rigidbody.useGravity = false;
 			GameObject.FindWithTag("Ball(Clone)").rigidbody.velocity = Vector3.zero;
-			GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation = new Quaternion(0, 0, 0, 0);
+			GameObject.FindWithTag("Ball(Clone)").rigidbody.rotation = Quaternion.identity;
 		}
 		if (GameObject.FindWithTag("Player1m(Clone)") != null)
 		{

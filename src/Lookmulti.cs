@@ -6,7 +6,7 @@ public class Lookmulti : UnityEngine.MonoBehaviour {
     [System.NonSerialized]
     public static float damping = 1.5f;
     public virtual void LateUpdate() {
-        UnityEngine.Quaternion rotation = default;
+        UnityEngine.Quaternion rotation = transform.rotation;
         if (smooth) {
             // The name lookup repeats every frame until the spawned clone appears.
             if (ball == null) ball = UnityEngine.GameObject.Find("Ball(Clone)");

@@ -106,8 +106,11 @@ public class MultiplayerTests : Game
 		Host.Frame();
 		Host.Click(ServerButton);
 		Tap("Clay");
-		Until(() => Application.loadedLevelName == "Tennis Connection 1", 5);
+		Host.Frames(5);
+		Assert.Equal("Tennis Connection", Application.loadedLevelName);
 		Assert.False(Network.isServer);
+		MasterServer.RequestHostList("First Person Tennis");
+		Assert.Empty(MasterServer.PollHostList());
 	}
 
 	[Fact]
