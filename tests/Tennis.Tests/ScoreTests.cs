@@ -137,6 +137,9 @@ public class ScoreTests : Game
 		Assert.Equal((1, 1), (Scorem.setn0, Scorem.setn1));
 		Assert.True(Scorem.set03 && !Scorem.set02);
 		Assert.False(board.GetComponent<Winnerm0>().enabled || board.GetComponent<Winnerm1>().enabled);
+		Scorem.game31 = 3;
+		Host.Frames(2);
+		Assert.Equal((1, 2), (Scorem.setn0, Scorem.setn1));
 	}
 
 	[Fact]
